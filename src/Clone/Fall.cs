@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class Fall : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            Player.hp--;
+                
+        }
+    }
+}
