@@ -58,4 +58,61 @@ public class RaceTests : SceneTest
         Frames(1);
         Assert.True(runner == null);
     }
+
+    [Fact]
+    public void RunnerDropsOutAboveOrBelowTheCamera()
+    {
+        GameObject kamera = Make("Camera");
+        GameObject above = Runner(typeof(Run1), kamera);
+        GameObject below = Runner(typeof(Run2), kamera);
+        above.transform.position = new Vector3(0, 8.1f, 0);
+        below.transform.position = new Vector3(0, -8.1f, 0);
+        Frames(1);
+        Assert.True(above == null);
+        Assert.True(below == null);
+    }
+
+    [Fact]
+    public void JuaraRanksTheRunnersAsTheyDropOutRaceAfterRace()
+    {
+        Race();
+        Engine.Reset();
+        Race();
+    }
+
+    // A race whose runners drop out in the order Run2, Run, Run3, Run1, each flipped once on its way.
+    static void Race()
+    {
+        GameObject kamera = Make("Camera");
+        GameObject[] runners = { Runner(typeof(Run), kamera), Runner(typeof(Run1), kamera),
+            Runner(typeof(Run2), kamera), Runner(typeof(Run3), kamera) };
+        GameObject menu = Make("MainMenu");
+        Juara juara = Make("Juara").AddComponent<Juara>();
+        juara.text = Make("Result").AddComponent<Text>();
+        juara.mainMenu = menu;
+        juara.player1 = runners[0];
+        juara.player2 = runners[1];
+        juara.player3 = runners[2];
+        juara.player4 = runners[3];
+        Frames(1);
+        Assert.False(menu.activeSelf);
+
+        foreach (GameObject runner in runners)
+        {
+            Trigger(runner, Make("Floor", "Ground"));
+            runner.SendMessage("GravityScale");
+            Assert.Equal(180f, TurnX(runner));
+        }
+        foreach (int i in new[] { 2, 0, 3 })
+        {
+            runners[i].transform.position = new Vector3(-20, 0, 0);
+            Frames(1);
+            Assert.False(menu.activeSelf);
+            Assert.Equal(string.Empty, juara.text.text);
+        }
+        runners[1].transform.position = new Vector3(-20, 0, 0);
+        Frames(1);
+        Assert.Equal("Player1: 3 Player2: 1 Player3: 4 Player4: 2", juara.text.text);
+        Assert.True(menu.activeSelf);
+    }
 }

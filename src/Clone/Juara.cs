@@ -17,6 +17,7 @@ public class Juara : MonoBehaviour {
 	private float gameStart = 4;
 	// Use this for initialization
 	void Start () {
+		player = 4;
 		text.text = string.Empty;
 	}
 	

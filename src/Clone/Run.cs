@@ -15,6 +15,7 @@ public class Run : MonoBehaviour {
 	public Rigidbody2D gravitasi;
 	// Use this for initialization
 	void Start () {
+		x = 0;
 		gravitasi = GetComponent <Rigidbody2D>();
 		//-1 means agar dia jalannya terbalik
 		gravitasi.gravityScale = -1;

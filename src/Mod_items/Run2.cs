@@ -15,6 +15,7 @@ public class Run2 : MonoBehaviour {
 	public Rigidbody2D gravitasi;
 	// Use this for initialization
 	void Start () {
+		x = 0;
 		gravitasi = GetComponent <Rigidbody2D>();
 		gravitasi.gravityScale = 1;
 	}
