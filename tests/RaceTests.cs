@@ -115,4 +115,69 @@ public class RaceTests : SceneTest
         Assert.Equal("Player1: 3 Player2: 1 Player3: 4 Player4: 2", juara.text.text);
         Assert.True(menu.activeSelf);
     }
+
+    [Fact]
+    public void WaktuShowsTheSecondsSinceItsStart()
+    {
+        GameObject timer = Make("Timer");
+        timer.AddComponent<Text>();
+        timer.AddComponent<Waktu>();
+        Frames(10, 0.25f);
+        Assert.Equal("2.25", timer.GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void MovementCarriesItsObjectRight()
+    {
+        GameObject camera = Make("Camera");
+        camera.AddComponent<Movement>();
+        Frames(10);
+        Assert.Equal(3f, camera.transform.position.x, 3);
+    }
+
+    [Fact]
+    public void CameraKeepsItsOffsetFromThePlayer()
+    {
+        GameObject player = Make("Player", "Player");
+        player.transform.position = new Vector3(2, 0, 0);
+        GameObject camera = Make("Camera");
+        camera.transform.position = new Vector3(5, 1, 0);
+        camera.AddComponent<CameraTrackPlayer>();
+        Frames(1);
+        player.transform.position = new Vector3(10, 4, 0);
+        Frames(1);
+        Assert.Equal(13f, camera.transform.position.x);
+        Assert.Equal(1f, camera.transform.position.y);
+    }
+
+    [Fact]
+    public void CameraStaysPutWithNoPlayer()
+    {
+        GameObject camera = Make("Camera");
+        camera.transform.position = new Vector3(5, 1, 0);
+        camera.AddComponent<CameraTrackPlayer>();
+        TextWriter output = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        Frames(2);
+        Console.SetOut(output);
+        Assert.Contains("Couldn't find object", log.ToString());
+        Assert.Equal(5f, camera.transform.position.x);
+    }
+
+    [Fact]
+    public void BGLooperMovesAPanelNinePanelsAheadButNotGravity01()
+    {
+        GameObject looper = Make("Looper");
+        looper.AddComponent<BGLooper>();
+        GameObject panel = Make("BG_02");
+        panel.GetComponent<BoxCollider2D>().size = new Vector2(2, 5);
+        panel.transform.position = new Vector3(1, 0, 0);
+        GameObject gravity = Make("GRAVITY_01");
+        gravity.GetComponent<BoxCollider2D>().size = new Vector2(2, 5);
+        Trigger(looper, panel);
+        Trigger(looper, gravity);
+        Assert.Equal(19f, panel.transform.position.x);
+        Assert.Equal(0f, gravity.transform.position.x);
+    }
 }
