@@ -61,6 +61,7 @@ public static class Program {
         timer.AddComponent<Waktu>();
 
         bool[] gone = new bool[4];
+        float[] lastX = new float[4];
         while (string.IsNullOrEmpty(juara.text.text))
         {
             Engine.Frame(frame);
@@ -69,12 +70,13 @@ public static class Program {
                 GameObject runner = runners[i];
                 if (runner == null)
                 {
-                    if (!gone[i]) Console.WriteLine($"{Time.time,6:F2}s  {types[i].Name} drops out at x {runner.transform.position.x:F2}, the camera at {kamera.transform.position.x:F2}");
+                    if (!gone[i]) Console.WriteLine($"{Time.time,6:F2}s  {types[i].Name} drops out at x {lastX[i]:F2}, the camera at {kamera.transform.position.x:F2}");
                     gone[i] = true;
                     continue;
                 }
                 Rigidbody2D body = runner.GetComponent<Rigidbody2D>();
                 Vector3 pos = runner.transform.position;
+                lastX[i] = pos.x;
                 float side = body.gravityScale > 0 ? -3 : 3;
                 if (pos.y != side)
                 {

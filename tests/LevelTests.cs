@@ -88,6 +88,7 @@ public class LevelTests : SceneTest
         Assert.Equal(1, Player.hp);
         Collide(player.gameObject, Make("Gear", "Gear"));
         Assert.Equal(0, Player.hp);
+        Collide(player.gameObject, Make("Gear", "Gear"));
         Frames(2);
         Assert.True(player == null);
         Assert.False(respawn.die.activeSelf);
@@ -183,13 +184,16 @@ public class LevelTests : SceneTest
         Box box = Make("Box").AddComponent<Box>();
         box.lasser1 = Make("Laser1");
         box.lasser2 = Make("Laser2");
+        Box other = Make("Box2").AddComponent<Box>();
         Frames(1);
         Collide(box.gameObject, Make("Player", "Player"));
         Frames(1);
         Assert.True(box != null);
         Collide(box.gameObject, Make("Gear", "Gear"));
+        Collide(box.gameObject, Make("Gear", "Gear"));
         Frames(1);
         Assert.True(box == null);
+        Assert.True(other != null);
         Assert.True(box.lasser1 == null);
         Assert.True(box.lasser2 == null);
     }
@@ -199,17 +203,18 @@ public class LevelTests : SceneTest
     {
         GameObject spike = Make("Duri");
         Rigidbody2D body = spike.AddComponent<Rigidbody2D>();
-        spike.AddComponent<Duri>();
+        Duri duri = spike.AddComponent<Duri>();
+        Make("Duri2").AddComponent<Rigidbody2D>().gameObject.AddComponent<Duri>();
         Frames(5);
         Assert.Equal(-5f, body.velocity.y);
-        Assert.Equal(4.5f, Duri.detik, 3);
+        Assert.Equal(4.5f, duri.detik, 3);
         Frames(14);
         body.velocity = new Vector2(0, 0);
         Frames(20);
         Assert.Equal(0f, body.velocity.y);
         Frames(2);
         Assert.Equal(-5f, body.velocity.y);
-        Assert.True(Duri.detik > 4);
+        Assert.True(duri.detik > 4);
     }
 
     [Fact]

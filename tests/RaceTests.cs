@@ -35,7 +35,8 @@ public class RaceTests : SceneTest
         runner.SendMessage("GravityScale");
         Assert.Equal(gravity, body.gravityScale);
 
-        Trigger(runner, Make("Floor", "Ground"));
+        GameObject floor = Make("Floor", "Ground");
+        Trigger(runner, floor);
         runner.SendMessage("GravityScale");
         Assert.Equal(-gravity, body.gravityScale);
         Assert.Equal(180f, TurnX(runner));
@@ -45,11 +46,14 @@ public class RaceTests : SceneTest
 
         Trigger(runner, kamera, "OnTriggerExit2D");
         runner.SendMessage("GravityScale");
-        Assert.Equal(gravity, body.gravityScale);
+        Assert.Equal(-gravity, body.gravityScale);
+        Trigger(runner, floor, "OnTriggerExit2D");
+        runner.SendMessage("GravityScale");
+        Assert.Equal(-gravity, body.gravityScale);
 
         Trigger(runner, Make("Other", "Player1"));
         runner.SendMessage("GravityScale");
-        Assert.Equal(-gravity, body.gravityScale);
+        Assert.Equal(gravity, body.gravityScale);
 
         runner.transform.position = new Vector3(-behind + 0.1f, 7.9f, 0);
         Frames(1);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Box : MonoBehaviour {
-    public static int boxHp;
+    public int boxHp;
     public GameObject lasser1;
     public GameObject lasser2;
 	// Use this for initialization
@@ -11,7 +11,7 @@ public class Box : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (boxHp == 0)
+        if (boxHp <= 0)
         {
             Destroy(gameObject);
             Destroy(lasser1);

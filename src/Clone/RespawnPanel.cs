@@ -16,7 +16,7 @@ public class RespawnPanel : MonoBehaviour {
 
     IEnumerator waitFor()
     {
-        if(Player.hp == 0)
+        if(Player.hp <= 0)
         {
             yield return new WaitForSeconds(0.15f);
             die.SetActive(true);

@@ -66,7 +66,14 @@ public class Run1 : MonoBehaviour {
 
 	void OnTriggerExit2D(Collider2D col)
 	{
-		grounded = false;
-		player = false;
+        if (col.gameObject.tag == "Ground")
+        {
+			grounded = false;
+		}
+
+        if (col.gameObject.tag == "Player1")
+        {
+            player = false;
+        }
 	}
 }

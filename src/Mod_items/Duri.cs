@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Duri : MonoBehaviour {
-    public static float detik;
+    public float detik;
     public GameObject duri;
 	// Use this for initialization
 	void Start () {

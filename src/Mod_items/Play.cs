@@ -52,7 +52,7 @@ public class Player : MonoBehaviour {
             animasi.SetBool("Lompat", true);
         }
        
-        if (hp == 0)
+        if (hp <= 0)
         {
             Debug.Log(hp);
             Destroy(gameObject);
