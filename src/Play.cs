@@ -12,9 +12,9 @@ public class Play : MonoBehaviour {
         Time.timeScale = 1;
 	}
 
-	public void ChangeScene(string ChangeScene)
+	public void ChangeScene(string sceneName)
 	{
-		SceneManager.LoadScene (ChangeScene);
+		SceneManager.LoadScene (sceneName);
 	}
 
 	public void Quit()

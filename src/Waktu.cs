@@ -15,7 +15,7 @@ public class Waktu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		text.text = "" +  detik.ToString("F2");
+		text.text = detik.ToString("F2");
 		detik += Time.deltaTime;
 	}
 }
